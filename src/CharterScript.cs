@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The fighter's intro control; cameraControll switches it off to hand control over.
+public class CharterScript : MonoBehaviour
+{
+}
