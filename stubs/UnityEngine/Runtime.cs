@@ -79,7 +79,7 @@ namespace UnityEngine
         // Destroys the scene's objects and builds the scene of that index.
         public static void Load(int index)
         {
-            foreach (GameObject o in objects) Kill(o);
+            foreach (GameObject o in objects.ToArray()) Kill(o);
             objects.Clear();
             routines.Clear();
             touching.Clear();
