@@ -38,7 +38,7 @@ public static class Scenes
 
     static Camera MainCamera(Vector3 position)
     {
-        GameObject o = Obj("Main Camera", position);
+        GameObject o = Obj("MainCamera", position);
         o.tag = "MainCamera";
         return o.AddComponent<Camera>();
     }
@@ -98,6 +98,9 @@ public static class Scenes
         r.robo2 = t.robo2 = Obj("robo2", fighter.transform.position, fighter.transform, false);
         r.robo1fly = t.robo1fly = Obj("robo1fly", fighter.transform.position, fighter.transform, false);
         r.robo2fly = t.robo2fly = Obj("robo2fly", fighter.transform.position, fighter.transform, false);
+        c.flyTarget = Obj("flyTarget", fighter.transform.position + Vector3.up, fighter.transform).transform;
+        c.groundTarget = Obj("groundTarget", fighter.transform.position + Vector3.down, fighter.transform).transform;
+        c.offSets = new Vector3(0, 0, -50);
         r.joystick2 = t.joystick2;
         r.btn_rebootfly = t.btn_rebootfly;
         r.btn_rebootground = t.btn_rebootground;

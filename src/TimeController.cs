@@ -247,10 +247,13 @@ public class TimeController : MonoBehaviour
         }
 
 
-        // The Escape key is the Android back button; pressing it returns to scene 0 without
-        // resetting timeScale.
+        // The Escape key is the Android back button; pressing it returns to scene 0 with timeScale
+        // set back to 1, since a pause, failure or success may have left it at 0.
         if (Input.GetKeyUp(KeyCode.Escape) && Application.platform == RuntimePlatform.Android)
+        {
+            Time.timeScale = 1;
             Application.LoadLevel(0);
+        }
 
         ray = cam.ScreenPointToRay(Input.mousePosition);
         // Only the first collider hit by the ray counts, so a button behind another collider
@@ -268,12 +271,23 @@ public class TimeController : MonoBehaviour
                 Time.timeScale = 0;
 
             }
-            // tankfire is only cleared in Start, so this fires once per level unless the tankfiree
-            // coroutine clears it.
+            // tankfire stays set until the tankfiree coroutine clears it a second later, so a
+            // click meanwhile does not fire again.
             if (!tankfire && hit.collider.gameObject == fire)
             {
                 tankfire = true;
                 StartCoroutine("tankfiree");
+            }
+            if (hit.collider.gameObject == btn_rebootfly)
+                rebootfly();
+            if (hit.collider.gameObject == btnPoliceCar)
+                robootCar();
+            if (hit.collider.gameObject == btn_rebootground)
+            {
+                if (level3PauseManager == 2)
+                    rebootground2();
+                else
+                    rebootground();
             }
 
         }
@@ -303,6 +317,22 @@ public class TimeController : MonoBehaviour
     IEnumerator Delay(float t)
     {
         yield return new WaitForSeconds(t); GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_TimesUp();
+    }
+
+    /// <summary>
+    /// Fires once: the fire button gives way to firepause while the particles play for a second of
+    /// scaled time, then the button comes back and tankfire is cleared.
+    /// </summary>
+    IEnumerator tankfiree()
+    {
+        fire.SetActive(false);
+        firepause.SetActive(true);
+        fireparticles.SetActive(true);
+        yield return new WaitForSeconds(1f);
+        fireparticles.SetActive(false);
+        firepause.SetActive(false);
+        fire.SetActive(true);
+        tankfire = false;
     }
 
 

@@ -4,6 +4,9 @@ using System.Collections;
 public class cameraControll : MonoBehaviour {
 
     public GameObject targetObject;
+    public Transform flyTarget, groundTarget; // The flying and the ground hero the camera follows
+    public Vector3 offSets;
+    Transform target;
 	// Use this for initialization
 	void Start () {
 
@@ -26,4 +29,21 @@ public class cameraControll : MonoBehaviour {
 	void Update () {
 	
 	}
+
+    // Sent by TimeController and fireRescue: follow the flying hero, or the ground hero.
+    void SetTar()
+    {
+        target = flyTarget;
+    }
+
+    void SetTar2()
+    {
+        target = groundTarget;
+    }
+
+    void LateUpdate()
+    {
+        if (target)
+            transform.position = target.position + offSets;
+    }
 }

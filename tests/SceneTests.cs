@@ -156,9 +156,50 @@ public class SceneTests
     [Fact]
     public void TheBackKeyLeavesALevelForSceneZeroAndTheSelectionForTheSceneBefore()
     {
-        Play(3, "key Escape");
+        Play(3, "click buttonPaused", "key Escape");
         Assert.Equal(0, Application.loadedLevel);
+        Assert.Equal(1, Time.timeScale);
         Play(2, "key Escape");
         Assert.Equal(1, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void TheHeroButtonsSwitchBetweenFlyingGroundAndCar()
+    {
+        Play(3, "click btn_rebootfly");
+        Assert.Equal(60f, Host.Find("Fighter").transform.position.y);
+        Assert.True(Shown("robo1fly"));
+        Assert.False(Shown("robo1"));
+        Assert.True(Shown("btn_rebootground"));
+        Assert.Equal("(0.0, 61.0, -50.0)", Host.Find("MainCamera").transform.position.ToString());
+        Run("click btn_rebootground");
+        Assert.True(Shown("robo1"));
+        Assert.False(Shown("robo1fly"));
+        Assert.Equal("(0.0, 59.0, -50.0)", Host.Find("MainCamera").transform.position.ToString());
+
+        Play(4, "click btnPoliceCar");
+        Assert.Equal("(0.0, 48.0, 0.0)", Host.Find("policeCar").transform.position.ToString());
+        Assert.True(Shown("policeCarCam"));
+        Assert.False(Host.Find("MainCamera").GetComponent<Camera>().enabled);
+        Run("move policeCar 5 48 0", "click btn_rebootground");
+        Assert.Equal("(5.0, 51.0, 0.0)", Host.Find("Fighter").transform.position.ToString());
+        Assert.True(Host.Find("MainCamera").GetComponent<Camera>().enabled);
+        Assert.False(Shown("policeCar"));
+    }
+
+    [Fact]
+    public void TheFireButtonFiresAgainOnlyAfterASecond()
+    {
+        Play(3, "click fire");
+        Assert.True(Shown("firepause"));
+        Assert.True(Shown("fireparticles"));
+        Assert.False(Shown("fire"));
+        Run("click fire", "wait 0.5");
+        Assert.True(Shown("firepause"));
+        Run("wait 0.4");
+        Assert.True(Shown("fire"));
+        Assert.False(Shown("fireparticles"));
+        Run("click fire");
+        Assert.True(Shown("fireparticles"));
     }
 }
