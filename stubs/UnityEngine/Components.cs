@@ -13,7 +13,7 @@ namespace UnityEngine
         Vector3 min { get { return transform.position - extents; } }
         Vector3 max { get { return transform.position + extents; } }
 
-        internal static IEnumerable<Collider> Active()
+        internal static List<Collider> Active()
         {
             return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<Collider>()).Where(c => c.enabled).ToList();
         }

@@ -136,7 +136,7 @@ namespace UnityEngine
         // OnTriggerEnter to both objects when two active colliders start to overlap and one is a trigger.
         static void Triggers()
         {
-            List<Collider> all = Collider.Active().ToList();
+            List<Collider> all = Collider.Active();
             var now = new HashSet<Tuple<Collider, Collider>>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
