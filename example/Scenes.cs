@@ -139,7 +139,7 @@ public static class Scenes
         look.enabled = false;
 
         GameObject water = Box("water", new Vector3(-20, 40, 0), null, true, 4);
-        water.AddComponent<asdasdasd>().waterfall = Obj("waterfall", new Vector3(-20, 45, 0), water.transform, false);
+        water.AddComponent<WaterfallButton>().waterfall = Obj("waterfall", new Vector3(-20, 45, 0), water.transform, false);
         Obj("fireArea", new Vector3(40, 40, 0)).AddComponent<firearea>();
         Obj("checkMove", new Vector3(-40, 40, 0)).AddComponent<checkmovefunction>();
     }
