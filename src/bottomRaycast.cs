@@ -21,11 +21,11 @@ public class bottomRaycast : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 fwd = transform.TransformDirection(Vector3.down * 1);
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
+        Vector3 down = transform.TransformDirection(Vector3.down);
+        Debug.DrawRay(transform.position + frontoffSets, down, Color.red);
         // The check runs on every frame, so until this object is gone it can fire repeatedly and
         // start several failure coroutines.
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 1f) && hit.collider.tag == "crash")
+        if (Physics.Raycast(transform.position + frontoffSets, down, out hit, 1f) && hit.collider.tag == "crash")
         {
             TimeController.manageCrashdialog = true;
             // The lookup is by the name "Fighter"; if no object has that name, this throws.

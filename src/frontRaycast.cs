@@ -24,10 +24,10 @@ public class frontRaycast : MonoBehaviour {
         // Scaling the direction has no effect on the cast length; the 0.8 distance argument sets
         // it.
         Vector3 fwd = transform.TransformDirection(Vector3.forward * 0.8f);
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
+        Debug.DrawRay(transform.position + frontoffSets, fwd, Color.red);
 
         // Offsets are added in world space, so they do not turn with the vehicle.
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 0.8f))
+        if (Physics.Raycast(transform.position + frontoffSets, fwd, out hit, 0.8f))
         {
             if (hit.collider.tag == "crash")
             {
