@@ -22,12 +22,12 @@ public class enemyShootController: MonoBehaviour
             // needs an AILook on this object or a child.
             if (distance <= 60)
             {
-                transform.gameObject.transform.GetComponentInChildren<AILook>().enabled = true;
+                GetComponentInChildren<AILook>().enabled = true;
             }
             else
                 if (distance > 60)
             {
-                    transform.gameObject.transform.GetComponentInChildren<AILook>().enabled = false;
+                    GetComponentInChildren<AILook>().enabled = false;
             }
         }
         print("distance = " + distance);
