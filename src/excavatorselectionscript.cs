@@ -22,7 +22,7 @@ public class excavatorselectionscript: MonoBehaviour {
         bus = 1;
         sel = false;
         exnumber = 1;
-        totalSCore.text = "" + PlayerPrefs.GetInt("myCash") + "";
+        totalSCore.text = PlayerPrefs.GetInt("myCash").ToString();
 	}
 	
 	// Update is called once per frame
