@@ -229,7 +229,6 @@ public class TimeController : MonoBehaviour
                     joystick2.SetActive(false);
                     GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar2");
                 }
-                else { }
             }
             if (excavatorselectionscript.bus == 2)
             {
@@ -242,7 +241,6 @@ public class TimeController : MonoBehaviour
                     joystick2.SetActive(false);
                     GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar2");
                 }
-                else { }
             }
         }
 
