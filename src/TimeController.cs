@@ -355,8 +355,6 @@ public class TimeController : MonoBehaviour
         {
             robo2.SetActive(false);
             robo2fly.SetActive(true);
-            robo2.SetActive(false);
-            robo2fly.SetActive(true);
             fighter.transform.position = new Vector3(fighter.transform.position.x, fighter.transform.position.y + 10f, fighter.transform.position.z);
             GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar");
         }
